@@ -12,6 +12,10 @@ public class LoadRemotePolicy : MonoBehaviour {
 	public int showTime = 2;
 	public int caseToUse = 2;
 
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+
 	void Start () {
 		StartCoroutine(Load());
 	}

@@ -14,6 +14,10 @@ public class LoadXmlImage : MonoBehaviour {
 	public Sprite mySpriteEnd ;
 	public string GooglePlayIdEnd ;
 
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+
 	void Start () {
 		StartCoroutine(Load());
 	}

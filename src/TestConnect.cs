@@ -9,6 +9,10 @@ public class TestConnect : MonoBehaviour {
 	public string url ;
 	public bool Connected ;
 
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+
 	void Start () {
 		StartCoroutine(Test());
 	}
