@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +27,9 @@ public abstract class Scene
     {
         return Make(name, x, y, size).AddComponent<T>();
     }
+
+    /// <summary>The address of a file that the maker's server would serve, from stubs/remote.</summary>
+    protected static string Remote(string file) { return new Uri(Path.Combine(AppContext.BaseDirectory, "remote", file)).AbsoluteUri; }
 
     protected static AudioClip Clip(float seconds) { return AudioClip.Create("clip", (int)(seconds * 1000), 1, 1000, false, false); }
 
