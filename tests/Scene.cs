@@ -33,6 +33,53 @@ public abstract class Scene
 
     protected static AudioClip Clip(float seconds) { return AudioClip.Create("clip", (int)(seconds * 1000), 1, 1000, false, false); }
 
+    protected static GameObject Hidden(string name, float x = 0, float y = 0, float size = 0)
+    {
+        GameObject g = Make(name, x, y, size);
+        g.SetActive(false);
+        return g;
+    }
+
+    protected static int State(Component c) { return c.GetComponent<Animator>().GetInteger("state"); }
+
+    /// <summary>A sound effect player with a clip of its own for every effect.</summary>
+    protected static SoundEffect Sounds(GameObject g)
+    {
+        g.AddComponent<AudioSource>();
+        SoundEffect e = g.AddComponent<SoundEffect>();
+        e.audio_start = Clip(1);
+        e.audio_Finish = Clip(1);
+        e.audio_xanuoc = Clip(1);
+        e.audio_launguoi = Clip(1);
+        e.audio_Drink = Clip(1);
+        e.audio_Eat = Clip(1);
+        e.audio_star = Clip(1);
+        e.audio_DoneAction = new[] { Clip(1), Clip(1) };
+        return e;
+    }
+
+    protected static SoundEffect Effects() { return Sounds(Make("BGScreen")); }
+
+    /// <summary>A draggable stage item at (x, y) that goes back there, with its animator, mover and sounds.</summary>
+    protected static DrapItem Piece(string name, float x, float y)
+    {
+        DrapItem item = Make<DrapItem>(name, x, y, 1);
+        item.typeAction = DrapItem.TypeAction.Drap;
+        item.positionDefaultToUse = new Vector3(x, y, 0);
+        item.gameObject.AddComponent<Animator>();
+        item.gameObject.AddComponent<TweenManager>();
+        Sounds(item.gameObject);
+        return item;
+    }
+
+    /// <summary>Presses at the start, moves to the end and holds there for a frame, so triggers meet.</summary>
+    protected static void Drag(float fromX, float fromY, float toX, float toY)
+    {
+        Mouse(fromX, fromY, true);
+        Mouse(toX, toY, true);
+        Host.Frame();
+    }
+
     /// <summary>The mouse put at (x, y), held or not, for one frame.</summary>
     protected static void Mouse(float x, float y, bool held)
     {

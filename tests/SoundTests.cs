@@ -108,20 +108,6 @@ public class SoundTests : Scene
         Assert.True(sound.audioClick.isPlaying);
     }
 
-    static SoundEffect Effects()
-    {
-        SoundEffect effects = Make<AudioSource>("BGScreen").gameObject.AddComponent<SoundEffect>();
-        effects.audio_start = Clip(1);
-        effects.audio_Finish = Clip(1);
-        effects.audio_xanuoc = Clip(1);
-        effects.audio_launguoi = Clip(1);
-        effects.audio_Drink = Clip(1);
-        effects.audio_Eat = Clip(1);
-        effects.audio_star = Clip(1);
-        effects.audio_DoneAction = new[] { Clip(1), Clip(1) };
-        return effects;
-    }
-
     [Fact]
     public void EffectsPlayStartClipLoopTheLongOnesAndStop()
     {
