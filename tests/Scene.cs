@@ -60,7 +60,7 @@ public abstract class Scene
 
 	protected static bool On(Component c) { return c.gameObject.activeSelf; }
 
-	protected static void Send(Component c, string message) { c.SendMessage(message, SendMessageOptions.RequireReceiver); }
+	protected static void Send(Component c, string message) { c.gameObject.SendMessage(message, SendMessageOptions.RequireReceiver); }
 
 	protected static int State(Component c) { return c.GetComponent<Animator>().GetInteger("state"); }
 

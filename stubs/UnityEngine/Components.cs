@@ -38,11 +38,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { texture = texture };
         }
     }
 
@@ -56,7 +55,7 @@ namespace UnityEngine
         Material shared;
         public bool enabled = true;
         public int sortingOrder;
-        public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
+        public Material material { get { return shared ?? (shared = new Material()); } }
     }
 
     public class SpriteRenderer : Renderer

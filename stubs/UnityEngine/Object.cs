@@ -86,7 +86,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed; } }
 
@@ -139,7 +138,6 @@ namespace UnityEngine
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
     }
 
     public class Behaviour : Component

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public class WWW
     {
-        public string url { get; private set; }
         public byte[] bytes { get; private set; }
         /// <summary>Null when the download succeeded.</summary>
         public string error { get; private set; }
@@ -17,7 +16,6 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             Uri uri;
             if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || !uri.IsFile)
                 error = "Cannot connect to destination host";
