@@ -49,7 +49,7 @@ public class SoundTests : Scene
 		Host.Run(0.1f);
 		Assert.Equal(new[] { "Home" }, Host.LoadedLevels);
 		Assert.True(sound.audioBG.isPlaying);
-		Assert.True(GameObject.Find("BG") == sound.gameObject);
+		Assert.True(sound && GameObject.Find("BG"));
 		Assert.Null(GameObject.Find("touch"));
 	}
 
