@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Holoville.HOTween
 {
-    public enum EaseType { Linear, EaseOutQuad, EaseOutBack, EaseOutBounce }
+    public enum EaseType { EaseOutQuad, EaseOutBack, EaseOutBounce }
 
     public enum CallbackType { OnComplete }
 
@@ -57,8 +57,6 @@ namespace Holoville.HOTween
         {
             switch (ease)
             {
-                case EaseType.Linear:
-                    return t;
                 case EaseType.EaseOutBack:
                     const float s = 1.70158f;
                     t -= 1;
