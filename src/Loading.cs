@@ -76,8 +76,7 @@ public class Loading : MonoBehaviour {
 		canvasPause = GameObject.Find("Canvas");
 		canvasPause.SetActive(false);
 
-		// At most four interstitials are shown; since numAdsShow is never raised in the shown
-		// code, this check always passes.
+		// At most four interstitials are shown.
 		if(MyAdsManager.GetNumAdsShow() <4)
 		{
 			Debug.Log("MyAdsManager.interstitial.IsLoaded()  "+MyAdsManager.interstitial.IsLoaded());

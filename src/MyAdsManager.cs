@@ -82,6 +82,7 @@ public class MyAdsManager : MonoBehaviour
 		// Shows nothing if the ad has not finished loading; the caller is not told.
 		if(numAdsShow <4 && interstitial.IsLoaded()){
 			interstitial.Show();
+			numAdsShow++;
 		}
 	}
 

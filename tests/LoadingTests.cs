@@ -121,14 +121,19 @@ public class LoadingTests : Scene
 		Assert.True(banner.Shown);
 		MyAdsManager.HideBanner();
 		Assert.False(banner.Shown);
-		MyAdsManager.ShowInterStitial();
-		Assert.True(first.Shown);
-		first.Close();
-		Assert.NotSame(first, MyAdsManager.interstitial);
-		Assert.True(MyAdsManager.interstitial.IsLoaded());
 		MyAdsManager.interstitial = new InterstitialAd("unloaded");
 		MyAdsManager.ShowInterStitial();
 		Assert.False(MyAdsManager.interstitial.Shown);
+		MyAdsManager.interstitial = first;
+		for (int shown = 0; shown <= 4; shown++)
+		{
+			InterstitialAd ad = MyAdsManager.interstitial;
+			Assert.True(ad.IsLoaded());
+			MyAdsManager.ShowInterStitial();
+			Assert.Equal(shown < 4, ad.Shown);
+			ad.Close();
+		}
+		Assert.NotSame(first, MyAdsManager.interstitial);
 		MyAdsManager.ShowMoreGame();
 		Assert.Equal(new[] { MyAdsManager.myURL }, Host.OpenedURLs);
 	}

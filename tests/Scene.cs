@@ -42,10 +42,11 @@ public abstract class Scene
 		return g;
 	}
 
-	/// <summary>The ads manager's first instance, made anew.</summary>
+	/// <summary>The ads manager's first instance, made anew, with no interstitial shown.</summary>
 	protected static MyAdsManager Ads()
 	{
-		typeof(MyAdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		foreach (string field in new[] { "bannerView", "numAdsShow" })
+			typeof(MyAdsManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		MyAdsManager ads = Make<MyAdsManager>("ads");
 		Host.Frame();
 		return ads;
