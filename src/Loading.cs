@@ -105,10 +105,9 @@ public class Loading : MonoBehaviour {
 		GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = true;
 
 		// The first count runs at once, moving timeSpend from -1 to 0 before the repeating count
-		// starts.
-		doLoadingCount();
-		// With loadTime 0 that first count already reaches the limit and calls Next, so the level
-		// load is requested before this branch runs.
+		// starts; with loadTime 0 this branch alone loads the level, with the ad when it is ready.
+		if(loadTime != 0)
+			doLoadingCount();
 		if(loadTime == 0)
 		{
 			if(MyAdsManager.GetNumAdsShow() <4)
@@ -116,6 +115,7 @@ public class Loading : MonoBehaviour {
 				if(MyAdsManager.interstitial.IsLoaded())
 				{
 					CancelInvoke();
+					Next();
 					MyAdsManager.ShowInterStitial();
 				}
 				else
@@ -166,7 +166,9 @@ public class Loading : MonoBehaviour {
 			if(MyAdsManager.interstitial.IsLoaded())
 			{
 				CancelInvoke();
-				Next();
+				// On the tick that reaches loadTime the count has already called Next.
+				if(timeSpend < loadTime)
+					Next();
 				MyAdsManager.ShowInterStitial();
 			}
 		}
@@ -187,7 +189,7 @@ public class Loading : MonoBehaviour {
 
 			Next();
 		}
-		// Runs even after the load limit, so both Next and the ad can fire on the same tick.
+		// Runs even after the load limit, so the ad can still show on the tick the level loads.
 		if(timeSpend >= showTime)
 		{
 			ShowInterStitial();
