@@ -17,9 +17,14 @@ public class ItemManager : MonoBehaviour {
         if (PlayerPrefs.GetInt(gameObject.name) != 0)
         {
             render = GetComponent<SpriteRenderer>();
+            size = PlayerPrefs.GetInt(gameObject.name) + 1;
             if (imgs[PlayerPrefs.GetInt(gameObject.name)] != null)
             {
                 render.sprite = imgs[PlayerPrefs.GetInt(gameObject.name)];
+            }
+            else
+            {
+                gameObject.SetActive(false);
             }
         }
 	}
