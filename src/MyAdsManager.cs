@@ -87,11 +87,12 @@ public class MyAdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An interstitial can be shown only once, so after closing a new one is created, subscribed
-	/// and loaded for the next show.
+	/// An interstitial can be shown only once, so after closing it is destroyed and a new one is
+	/// created, subscribed and loaded for the next show.
 	/// </summary>
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		// Register for ads event.
 		interstitial.OnAdClosed += HandleInterstitialClosed;

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads service (not the service): a banner that loads, shows and
-// hides, and an interstitial that is loaded after LoadAd, shown by Show, and closed by the host
-// (as a user closing the ad), which raises OnAdClosed. It prints what it does.
+// hides, and an interstitial that is loaded after LoadAd, shown by Show, dropped by Destroy, and
+// closed by the host (as a user closing the ad), which raises OnAdClosed. It prints what it does.
 using System;
 using UnityEngine;
 
@@ -74,6 +74,12 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Shown = true;
             Debug.Log("Ads: interstitial shown");
+        }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Debug.Log("Ads: interstitial destroyed");
         }
 
         /// <summary>The host's part: the user closes the ad.</summary>
