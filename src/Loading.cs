@@ -104,10 +104,7 @@ public class Loading : MonoBehaviour {
 		GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationShow;
 		GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = true;
 
-		// The first count runs at once, moving timeSpend from -1 to 0 before the repeating count
-		// starts; with loadTime 0 this branch alone loads the level, with the ad when it is ready.
-		if(loadTime != 0)
-			doLoadingCount();
+		// With loadTime 0 this branch alone loads the level, with the ad when it is ready.
 		if(loadTime == 0)
 		{
 			if(MyAdsManager.GetNumAdsShow() <4)
@@ -130,6 +127,9 @@ public class Loading : MonoBehaviour {
 		}
 		else
 		{
+			// The first count runs at once, moving timeSpend from -1 to 0 before the repeating
+			// count starts.
+			doLoadingCount();
 			InvokeRepeating("doLoadingCount",1,1);
 		}
 	}
