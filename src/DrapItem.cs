@@ -124,7 +124,7 @@ public class DrapItem : MonoBehaviour
                     parms.Prop("localScale", this.Scale_AutoTween);
                     // After the 1.5 second tween, SendMessFinish_AutoTween is sent by name to
                     // ObjectSendMess_AutoTween; a missing receiver is ignored.
-                    HOTween.To(transform, 1.5f, parms).ApplyCallback(CallbackType.OnComplete, new Holoville.HOTween.Core.TweenDelegate.TweenCallback(SendMessWhenFinishAutoTween));
+                    HOTween.To(transform, 1.5f, parms).ApplyCallback(CallbackType.OnComplete, SendMessWhenFinishAutoTween);
                    
                 }
                 else if (typeAction == TypeAction.CreatItemToPlay)

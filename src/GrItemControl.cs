@@ -24,7 +24,7 @@ public class GrItemControl : MonoBehaviour {
         // Group 2 sits at x = -5 and group 3 at x = -9.5; these must match the strip layout.
         parms.Prop("position", new Vector3(-5, 0, 0));
         parms.Ease(EaseType.EaseOutBounce);
-        HOTween.To(transform, 1f, parms).ApplyCallback(CallbackType.OnComplete, new Holoville.HOTween.Core.TweenDelegate.TweenCallback(ActiveItemFirst_G2));
+        HOTween.To(transform, 1f, parms).ApplyCallback(CallbackType.OnComplete, ActiveItemFirst_G2);
        
     }
     void ActiveItemFirst_G2()
@@ -37,7 +37,7 @@ public class GrItemControl : MonoBehaviour {
         TweenParms parms = new TweenParms();
         parms.Prop("position", new Vector3(-9.5f, 0, 0));
         parms.Ease(EaseType.EaseOutBounce);
-        HOTween.To(transform, 1f, parms).ApplyCallback(CallbackType.OnComplete, new Holoville.HOTween.Core.TweenDelegate.TweenCallback(ActiveItemFirst_G3));
+        HOTween.To(transform, 1f, parms).ApplyCallback(CallbackType.OnComplete, ActiveItemFirst_G3);
 
     }
     void ActiveItemFirst_G3()
